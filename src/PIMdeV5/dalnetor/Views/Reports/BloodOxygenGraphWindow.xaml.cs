@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Windows.Controls.DataVisualization.Charting;
+using System.Windows;
+using PIMdeV5.dalnetor.Model;
+using PIMdeV5.dalnetor.Presenters;
+using PIMdeV5.dalnetor.Views;
+
+namespace PIMdeV5.dalnetor.Views.Reports
+{
+    public partial class BloodOxygenGraphWindow : Window
+    {
+        EditContactView editContactView;
+        List<BloodOxygenResultsData> list1;
+
+        public BloodOxygenGraphWindow()
+            // Blank for instantiating with XAML
+        {
+            InitializeComponent();
+        }
+
+        public BloodOxygenGraphWindow(EditContactView editContactView, List<BloodOxygenResultsData> list1)
+        {
+            InitializeComponent();
+            this.editContactView = editContactView;
+            this.list1 = list1;
+
+            // The XAML declares one line series, so index 0 is that series. A plain List raises no
+            // change events, so items added afterwards will not appear on the chart.
+            LineSeries lineSeries = this.chartSample.Series[0] as LineSeries;
+            lineSeries.ItemsSource = list1; 
+
+        }
+
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
+        }
+    }
+
+}
