@@ -9,6 +9,8 @@ namespace PIMdeV5.dalnetor.Views
 {
     public partial class ContactShell : Window
     {
+        private DalneTor.PIM.PIMdeV5AddIn parent;
+
         /// <summary>
         /// Here parent stays null, so OnClosing does nothing.
         /// </summary>

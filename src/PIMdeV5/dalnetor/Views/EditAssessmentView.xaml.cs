@@ -126,6 +126,9 @@ namespace PIMdeV5.dalnetor.Views
             // The autocomplete box has no binding, so the typed name must be pushed into the model
             // before Save persists it.
             Presenter.Assessment.FullName = searchContactBox.Text;
+            // The date pickers give the days, and the half-hour slots the times.
+            Presenter.Assessment.Start = start.SelectedDate.Value.Date.AddMinutes(starttimes.SelectedIndex * 30);
+            Presenter.Assessment.End = end.SelectedDate.Value.Date.AddMinutes(endtimes.SelectedIndex * 30);
             Presenter.Save();
             e.Handled = true;
            

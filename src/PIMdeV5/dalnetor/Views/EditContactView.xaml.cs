@@ -162,10 +162,8 @@ namespace PIMdeV5.dalnetor.Views {
                     
                     for (int i = 0; i < this.results.Count; i++) {
                         Assessment a = this.results[i];
-                        // Only assessments with a recorded pulse are charted here, even though
-                        // pulse is not plotted. Rows without one are skipped for blood pressure as
-                        // well.
-                        if (a.Start!=null && a.Pulse!=null) {
+                        // Only assessments with both pressures recorded are charted.
+                        if (a.Start!=null) {
                             string shortDate = a.Start.ToShortDateString();
                             if (a.BloodPressureSystolic !=null && a.Start !=null && a.BloodPressureDiastolic !=null) {
                                 

@@ -7,6 +7,8 @@ namespace PIMdeV5.dalnetor.Views
 {
     public partial class SettingsWindow : System.Windows.Window
     {
+        private DalneTor.PIM.PIMdeV5AddIn parent;
+
         /// <summary>
         /// Setting the fields here fires their TextChanged handlers, which enable Save.
         /// SettingsWindow_Loaded disables it again afterwards.

@@ -38,8 +38,7 @@ namespace PIMdeV5.dalnetor.Views.Reports
 
         private void CancelButton_Click(object sender, RoutedEventArgs e)
         {
-
-
+            this.Close();
         }
     }
 }
