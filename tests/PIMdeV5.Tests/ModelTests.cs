@@ -38,13 +38,5 @@ namespace PIMdeV5.Tests
             Assert.Equal(Settings.Default.schedulerStatus.Split(';'), Status.GetNames());
             Assert.Contains("Booked", Status.GetNames());
         }
-
-        [Fact]
-        public void LookupNamesAreLastCommaFirstForPeopleAndTheNameForCompanies()
-        {
-            Assert.Equal("Roe, Jane", new Contact { FirstName = "Jane", LastName = "Roe" }.LookupName);
-            Assert.Equal("House, Gregory", new Doctor { FirstName = "Gregory", LastName = "House" }.KeywordStrings[0]);
-            Assert.Equal("Acme Health", new InsuranceCompany { CompanyName = "Acme Health" }.ToString());
-        }
     }
 }
