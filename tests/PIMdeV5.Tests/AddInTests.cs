@@ -45,11 +45,16 @@ namespace PIMdeV5.Tests
             new ContactRepository().Save(patient);
             var appointment = (AppointmentItem)PimFixture.Find("Scheduler", assessment.Id);
             var contact = (ContactItem)PimFixture.Find("Patients", patient.Id);
+            var later = new Assessment(DateTime.Today.AddHours(10), DateTime.Today.AddHours(10.5)) { FullName = "Poe, Ann", Reason = "Checkup", Status = "Booked" };
+            new AssessmentRepository().Save(later);
+            var laterAppointment = (AppointmentItem)PimFixture.Find("Scheduler", later.Id);
             Inspectors inspectors = new Application().Inspectors;
 
+            // The add-in holds the appointment opened last; the one before is unhooked.
             Inspector inspector = inspectors.Add(appointment);
+            Inspector laterInspector = inspectors.Add(laterAppointment);
             inspectors.Add(contact);
-            Assert.Same(appointment, fixture.AddIn.apptItem);
+            Assert.Same(laterAppointment, fixture.AddIn.apptItem);
             Assert.Same(contact, fixture.AddIn.contactItem);
 
             fixture.AddIn.removeEvents();
@@ -57,6 +62,7 @@ namespace PIMdeV5.Tests
             Assert.Null(fixture.AddIn.contactItem);
             // Unhooked, Open no longer reaches the add-in (whose handler opens a WPF window).
             inspector.Display(Type.Missing);
+            laterInspector.Display(Type.Missing);
 
             inspectors.Add((AppointmentItem)PimFixture.Folder("Scheduler").Items.Add("IPM.Appointment"));
             Assert.Null(fixture.AddIn.apptItem);

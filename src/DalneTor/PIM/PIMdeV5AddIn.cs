@@ -97,19 +97,24 @@ namespace DalneTor.PIM
 
         /// <summary>
         /// Watches an appointment or contact that carries a systemId, that is a PIM record; any
-        /// other item is left to Outlook.
+        /// other item is left to Outlook. The add-in holds one appointment and one contact at a
+        /// time, so the one held before is unhooked first.
         /// </summary>
         private void Inspectors_NewInspector(Inspector Inspector)
         {
             AppointmentItem appointment = Inspector.CurrentItem as AppointmentItem;
             if (appointment != null && systemId(appointment.UserProperties) != null)
             {
+                if (apptItem != null)
+                    apptItem.Open -= ApptItem_Open;
                 apptItem = appointment;
                 apptItem.Open += ApptItem_Open;
             }
             ContactItem contact = Inspector.CurrentItem as ContactItem;
             if (contact != null && systemId(contact.UserProperties) != null)
             {
+                if (contactItem != null)
+                    contactItem.Open -= ContactItem_Open;
                 contactItem = contact;
                 contactItem.Open += ContactItem_Open;
             }

@@ -56,10 +56,11 @@ namespace PIMdeV5.dalnetor.Views
             // this handler needs the DataContext assigned before the control loads.
             DateTime s = Presenter.Assessment.Start;
             DateTime end = Presenter.Assessment.End;
-            // Each hour has two slots in TimeSlots, so the index is Hour * 2. For example, 14:45
-            // gives 28, which is "2:00 PM"; minutes are not used.
-            starttimes.SelectedIndex = s.Hour * 2;
-            endtimes.SelectedIndex = (s.Hour * 2) + 1;
+            // Each hour has two slots in TimeSlots, so the index is Hour * 2, plus 1 from the half
+            // hour on. For example, 14:45 gives 29, which is "2:30 PM". Start picks the start slot
+            // and End the end slot.
+            starttimes.SelectedIndex = (s.Hour * 2) + (s.Minute / 30);
+            endtimes.SelectedIndex = (end.Hour * 2) + (end.Minute / 30);
             // The patient box is not data-bound, so its text is copied in here and copied back out
             // on save.
             searchContactBox.Text = Presenter.Assessment.FullName;
