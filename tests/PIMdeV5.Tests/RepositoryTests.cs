@@ -115,6 +115,7 @@ namespace PIMdeV5.Tests
                     { "ContactManager.state", () => new ContactRepository() },
                     { "ContactManagerDoctor.state", () => new DoctorRepository() },
                     { "ContactManagerInsuranceCompany.state", () => new InsuranceCompanyRepository() },
+                    { "ContactManagerAssessment.state", () => new AssessmentRepository() },
                 };
             foreach (var repository in repositories)
             {

@@ -245,6 +245,7 @@ namespace PIMdeV5.dalnetor.Model
             {
                 _reason = value;
                 OnPropertyChanged("Reason");
+                OnPropertyChanged("LookupName");
             }
         }
         public string Status
@@ -267,6 +268,7 @@ namespace PIMdeV5.dalnetor.Model
             {
                 _fullName = value;
                 OnPropertyChanged("FullName");
+                OnPropertyChanged("LookupName");
             }
         }
 
@@ -336,28 +338,28 @@ namespace PIMdeV5.dalnetor.Model
         {
             get { return _pulse; }
             set { _pulse = value;
-            OnPropertyChanged("pulse");
+            OnPropertyChanged("Pulse");
             }
         }
         public int? BloodPressureSystolic
         {
             get { return _bloodPressureSystolic; }
             set { _bloodPressureSystolic = value;
-            OnPropertyChanged("bloodPressureSystolic");
+            OnPropertyChanged("BloodPressureSystolic");
             }
         }
         public int? BloodPressureDiastolic
         {
             get { return _bloodPressureDiastolic; }
             set { _bloodPressureDiastolic = value;
-            OnPropertyChanged("bloodPressureDiastolic");
+            OnPropertyChanged("BloodPressureDiastolic");
             }
         }
         public int? BloodOxygen
         {
             get { return _bloodOxygen; }
             set { _bloodOxygen = value;
-            OnPropertyChanged("bloodOxygen");
+            OnPropertyChanged("BloodOxygen");
             }
         }
 
@@ -582,6 +584,11 @@ namespace PIMdeV5.dalnetor.Model
         {
             var ass = obj as Assessment;
             return ass != null && ass.Id == Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
         }
 
         #region [ IDataErrorInfo ]

@@ -342,7 +342,7 @@ namespace PIMdeV5.dalnetor.Model
             set
             {
                 _bodyMassTarget = value;
-                OnPropertyChanged("bodyMassTarget");
+                OnPropertyChanged("BodyMassTarget");
             }
         }
 
@@ -352,7 +352,7 @@ namespace PIMdeV5.dalnetor.Model
             set
             {
                 _bodyMassRange = value;
-                OnPropertyChanged("bodyMassRange");
+                OnPropertyChanged("BodyMassRange");
             }
         }
         public int? PulseMin
@@ -361,7 +361,7 @@ namespace PIMdeV5.dalnetor.Model
             set
             {
                 _pulseMin = value;
-                OnPropertyChanged("pulseMin");
+                OnPropertyChanged("PulseMin");
             }
         }
 
@@ -371,7 +371,7 @@ namespace PIMdeV5.dalnetor.Model
             set
             {
                 _pulseMax = value;
-                OnPropertyChanged("pulseMax");
+                OnPropertyChanged("PulseMax");
             }
         }
         public int? BloodPressureSystolicMin
@@ -380,7 +380,7 @@ namespace PIMdeV5.dalnetor.Model
             set
             {
                 _bloodPressureSystolicMin = value;
-                OnPropertyChanged("bloodPressureSystolicMin");
+                OnPropertyChanged("BloodPressureSystolicMin");
             }
         }
 
@@ -390,7 +390,7 @@ namespace PIMdeV5.dalnetor.Model
             set
             {
                 _bloodPressureSystolicMax = value;
-                OnPropertyChanged("bloodPressureSystolicMax");
+                OnPropertyChanged("BloodPressureSystolicMax");
             }
         }
         public int? BloodPressureDiastolicMin
@@ -399,7 +399,7 @@ namespace PIMdeV5.dalnetor.Model
             set
             {
                 _bloodPressureDiastolicMin = value;
-                OnPropertyChanged("bloodPressureDiastolicMin");
+                OnPropertyChanged("BloodPressureDiastolicMin");
             }
         }
 
@@ -409,7 +409,7 @@ namespace PIMdeV5.dalnetor.Model
             set
             {
                 _bloodPressureDiastolicMax = value;
-                OnPropertyChanged("bloodPressureDiastolicMax");
+                OnPropertyChanged("BloodPressureDiastolicMax");
             }
         }
 
@@ -483,8 +483,7 @@ namespace PIMdeV5.dalnetor.Model
     }
 
     /// <summary>
-    /// Cached on first read. It holds the LookupName of that moment and does not follow later name
-    /// changes.
+    /// Cached on first read, and built again when the LookupName has changed since.
     /// </summary>
     private string[] keywordStrings;
         ///<summary>
@@ -494,7 +493,7 @@ namespace PIMdeV5.dalnetor.Model
         {
             get
             {
-                if (keywordStrings == null)
+                if (keywordStrings == null || keywordStrings[0] != LookupName)
                 {
                     keywordStrings = new[]
                         {
@@ -536,6 +535,11 @@ namespace PIMdeV5.dalnetor.Model
             var contact = obj as Contact;
             return contact != null
                    && contact.Id == Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
         }
 
         #region InotifyDataError Members

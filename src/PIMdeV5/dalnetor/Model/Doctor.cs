@@ -188,7 +188,7 @@ namespace PIMdeV5.dalnetor.Model
         {
             get
             {
-                if (keywordStrings == null)
+                if (keywordStrings == null || keywordStrings[0] != LookupName)
                 {
                     keywordStrings = new[]
                         {
@@ -223,6 +223,11 @@ namespace PIMdeV5.dalnetor.Model
             var other = obj as Doctor;
             return other != null
                    && other.Id == Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
         }
 
         #region InotifyDataError Members

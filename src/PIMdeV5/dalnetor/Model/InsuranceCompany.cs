@@ -173,7 +173,7 @@ namespace PIMdeV5.dalnetor.Model
         {
             get
             {
-                if (keywordStrings == null)
+                if (keywordStrings == null || keywordStrings[0] != LookupName)
                 {
                     keywordStrings = new[]
                         {
@@ -208,6 +208,11 @@ namespace PIMdeV5.dalnetor.Model
             var other = obj as InsuranceCompany;
             return other != null
                    && other.Id == Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
         }
 
         #region InotifyDataError Members

@@ -196,7 +196,7 @@ namespace PIMdeV5.dalnetor.Views
                 // appointment's current model values rather than the on-screen controls.
                 FixedDocument fd = CreateFixedDocument(width, height);
 
-                printDialog.PrintDocument(fd.DocumentPaginator, "Test print job");
+                printDialog.PrintDocument(fd.DocumentPaginator, title);
                 
             }
         }

@@ -144,17 +144,17 @@ namespace PIMdeV5.dalnetor.Model.Repository
         }
 
         /// <summary>
-        /// Lets the state file name only this assembly's types, plain data types, and arrays,
-        /// List&lt;&gt; and Nullable&lt;&gt; of them; anything else stops the load with a
-        /// SerializationException.
+        /// Lets a state file (this one, and AssessmentRepository's) name only this assembly's types,
+        /// plain data types, and arrays, List&lt;&gt; and Nullable&lt;&gt; of them; anything else
+        /// stops the load with a SerializationException.
         /// </summary>
-        private sealed class ContactStoreBinder : SerializationBinder
+        internal sealed class ContactStoreBinder : SerializationBinder
         {
             public override Type BindToType(string assemblyName, string typeName)
             {
                 Type type = Type.GetType(typeName + ", " + assemblyName, false);
                 if (type == null || !IsAllowed(type))
-                    throw new SerializationException("Unexpected type in contact store: " + typeName);
+                    throw new SerializationException("Unexpected type in state file: " + typeName);
                 return type;
             }
 
