@@ -4,7 +4,6 @@ namespace PIMdeV5.dalnetor.Model.Repository
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
-    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
 
     // Outlook API
@@ -133,43 +132,13 @@ namespace PIMdeV5.dalnetor.Model.Repository
                 using (Stream stream = File.Open(_stateFile, FileMode.Open))
                 {
                     var binary = new BinaryFormatter();
-                    binary.Binder = new ContactStoreBinder();
+                    binary.Binder = new InsuranceCompanyRepository.InsuranceCompanyBinder();
                     _contactStore = (List<Contact>)binary.Deserialize(stream);
                 }
             }
             else
             {
                 _contactStore = new List<Contact>();
-            }
-        }
-
-        /// <summary>
-        /// Lets a state file (this one, and AssessmentRepository's) name only this assembly's types,
-        /// plain data types, and arrays, List&lt;&gt; and Nullable&lt;&gt; of them; anything else
-        /// stops the load with a SerializationException.
-        /// </summary>
-        internal sealed class ContactStoreBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                Type type = Type.GetType(typeName + ", " + assemblyName, false);
-                if (type == null || !IsAllowed(type))
-                    throw new SerializationException("Unexpected type in state file: " + typeName);
-                return type;
-            }
-
-            private static bool IsAllowed(Type type)
-            {
-                if (type.IsArray)
-                    return IsAllowed(type.GetElementType());
-                if (type.IsGenericType)
-                {
-                    Type definition = type.GetGenericTypeDefinition();
-                    return (definition == typeof(List<>) || definition == typeof(Nullable<>))
-                           && type.GetGenericArguments().All(IsAllowed);
-                }
-                return type.Assembly == typeof(Contact).Assembly || type.IsPrimitive
-                       || type == typeof(string) || type == typeof(Guid) || type == typeof(DateTime);
             }
         }
     }

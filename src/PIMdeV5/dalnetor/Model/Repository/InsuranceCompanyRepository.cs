@@ -127,9 +127,10 @@ namespace PIMdeV5.dalnetor.Model.Repository
         }
 
         /// <summary>
-        /// Only lets the state file resolve to the program's own types and plain data types
+        /// Only lets a state file (this one, ContactRepository's and AssessmentRepository's) resolve
+        /// to the program's own types and plain data types
         /// </summary>
-        private sealed class InsuranceCompanyBinder : SerializationBinder
+        internal sealed class InsuranceCompanyBinder : SerializationBinder
         {
             /// <summary>
             /// An unknown or refused type aborts the whole load. The SerializationException leaves
