@@ -582,8 +582,8 @@ namespace PIMdeV5.dalnetor.Model
         /// </summary>
         public override bool Equals(object obj)
         {
-            var ass = obj as Assessment;
-            return ass != null && ass.Id == Id;
+            var other = obj as Assessment;
+            return other != null && other.Id == Id;
         }
 
         public override int GetHashCode()

@@ -10,13 +10,10 @@ namespace PIMdeV5.dalnetor.Model
         private String _Date;
         private Nullable<int> _BloodOxygen;
 
-        /// <summary>
-        /// The sys argument becomes BloodOxygen.
-        /// </summary>
-        public BloodOxygenResultsData(String date, Nullable<int> sys)
+        public BloodOxygenResultsData(String date, Nullable<int> bloodOxygen)
         {
             _Date = date;
-            _BloodOxygen = sys;
+            _BloodOxygen = bloodOxygen;
         }
 
         public String Date

@@ -5,13 +5,10 @@ namespace PIMdeV5.dalnetor.Model
         private string _Date;
         private int? _Diastolic;
 
-        /// <summary>
-        /// sys is stored as the diastolic value.
-        /// </summary>
-        public DiastolicResultsData(string date, int? sys)
+        public DiastolicResultsData(string date, int? diastolic)
         {
             _Date = date;
-            _Diastolic = sys;
+            _Diastolic = diastolic;
         }
         public string Date
         {

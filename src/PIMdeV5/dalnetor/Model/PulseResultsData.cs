@@ -6,12 +6,12 @@ namespace PIMdeV5.dalnetor.Model
         private int? _Pulse;
 
         /// <summary>
-        /// sys is stored as Pulse, which may be null. Date is kept as the caller's text.
+        /// Pulse may be null. Date is kept as the caller's text.
         /// </summary>
-        public PulseResultsData(string date, int? sys)
+        public PulseResultsData(string date, int? pulse)
         {
             this._Date = date;
-            this._Pulse = sys;
+            this._Pulse = pulse;
         }
 
         public string Date

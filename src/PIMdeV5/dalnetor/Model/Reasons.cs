@@ -14,10 +14,10 @@ namespace PIMdeV5.dalnetor.Model
             schedulerReasons = Settings.Default.schedulerReasons;
             _values = new List<string>(100);
             // Reasons are separated by ';' and kept in the same order.
-            string[] srp = schedulerReasons.Split(';');
-            foreach (string srl in srp)
+            string[] reasons = schedulerReasons.Split(';');
+            foreach (string reason in reasons)
             {
-                _values.Add(srl);
+                _values.Add(reason);
             }
         }
         public static IList<string> GetNames()

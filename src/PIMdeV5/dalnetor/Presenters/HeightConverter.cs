@@ -17,9 +17,9 @@ namespace PIMdeV5.dalnetor.Presenters
                 string result = FilterNonNumeric(val);
                 // The first digit is feet and the rest is inches, so "511" shows as 5' 11" and
                 // "60" as 6' 0". Needs at least one digit.
-                string p = result.Substring(0, 1);
-                string i = result.Substring(1, result.Length - 1);
-                val = p+ "' " + i + "\"";
+                string feet = result.Substring(0, 1);
+                string inches = result.Substring(1, result.Length - 1);
+                val = feet+ "' " + inches + "\"";
             }
             return val;
         }

@@ -123,12 +123,12 @@ namespace PIMdeV5.dalnetor.UserControls
                     foreach (InsuranceCompany company in autoCompletionList)
                     {
                         // One item per company, even when several of its keywords match.
-                        foreach (string n in company.KeywordStrings)
+                        foreach (string keyword in company.KeywordStrings)
                         {
                             // Besides the LookupName prefix match in the repository, a keyword
                             // must also start with the typed text. Companies with no such keyword
                             // are left out.
-                            if (n.StartsWith(textBox.Text,StringComparison.OrdinalIgnoreCase))
+                            if (keyword.StartsWith(textBox.Text,StringComparison.OrdinalIgnoreCase))
                             {
                                 ComboBoxItem item = new ComboBoxItem();
                                 item.Tag = company.CompanyId;

@@ -157,8 +157,8 @@ namespace PIMdeV5.dalnetor.Views {
                 // get assessments for this person
                 this.results = new List<Assessment>(this.Presenter.FindAssessments(id));
                 if (this.results.Count > 0) {
-                    List<SystolicResultsData> resultsData = new List<SystolicResultsData>();
-                    List<DiastolicResultsData> results1Data = new List<DiastolicResultsData>();
+                    List<SystolicResultsData> systolicData = new List<SystolicResultsData>();
+                    List<DiastolicResultsData> diastolicData = new List<DiastolicResultsData>();
                     
                     for (int i = 0; i < this.results.Count; i++) {
                         Assessment a = this.results[i];
@@ -167,18 +167,18 @@ namespace PIMdeV5.dalnetor.Views {
                             string shortDate = a.Start.ToShortDateString();
                             if (a.BloodPressureSystolic !=null && a.Start !=null && a.BloodPressureDiastolic !=null) {
                                 
-                                resultsData.Add(new SystolicResultsData(shortDate, a.BloodPressureSystolic));
+                                systolicData.Add(new SystolicResultsData(shortDate, a.BloodPressureSystolic));
                                 // Systolic and diastolic points are always added together, so both
                                 // series have the same length and line up by index.
-                                results1Data.Add(new DiastolicResultsData(shortDate, a.BloodPressureDiastolic));
+                                diastolicData.Add(new DiastolicResultsData(shortDate, a.BloodPressureDiastolic));
                                 
                             }
                         }
                     }
                     // Even when assessments exist, none may qualify. In that case the same message
                     // appears as when there are no assessments at all.
-                    if (resultsData.Count >= 1) {
-                        BPGraphWindow pGraphWin = new BPGraphWindow(this, resultsData, results1Data);
+                    if (systolicData.Count >= 1) {
+                        BPGraphWindow pGraphWin = new BPGraphWindow(this, systolicData, diastolicData);
                         pGraphWin.Show();
                     } else {
                         MessageBox.Show("No assessments found.", "Results", MessageBoxButton.OK, MessageBoxImage.Warning);

@@ -71,9 +71,9 @@ namespace PIMdeV5.dalnetor.Views
 
             // Guid.Empty marks a doctor never saved, since the repository assigns the Id on first
             // save. In that case the header keeps its "New Doctor" text.
-            Guid tempCheck = this.Presenter.Doctor.Id;
+            Guid id = this.Presenter.Doctor.Id;
 
-            if (tempCheck != System.Guid.Empty)
+            if (id != System.Guid.Empty)
             {
                 this.topHeader.Text = this.Presenter.Doctor.LastName + ", " + this.Presenter.Doctor.FirstName;
             }

@@ -11,8 +11,8 @@ namespace PIMdeV5.dalnetor.Views.Reports
     public partial class BPGraphWindow : Window
     {
         private EditContactView editContactView;
-        private List<SystolicResultsData> list1;
-        private List<DiastolicResultsData> list2;
+        private List<SystolicResultsData> systolicResults;
+        private List<DiastolicResultsData> diastolicResults;
 
         public BPGraphWindow()
         {
@@ -24,15 +24,15 @@ namespace PIMdeV5.dalnetor.Views.Reports
         /// Binds the two readings lists straight to the line series; the chart shows whatever each
         /// list holds, and an empty list draws no line for that series.
         /// </summary>
-        public BPGraphWindow(EditContactView editContactView, List<SystolicResultsData> list1,List<DiastolicResultsData> list2)
+        public BPGraphWindow(EditContactView editContactView, List<SystolicResultsData> systolicResults,List<DiastolicResultsData> diastolicResults)
         {
             InitializeComponent();
             this.editContactView = editContactView;
-            this.list1 = list1;
-            this.list2 = list2;
+            this.systolicResults = systolicResults;
+            this.diastolicResults = diastolicResults;
             var series1 = chartSample.Series[0] as System.Windows.Controls.DataVisualization.Charting.ColumnSeries;
-            systolicLineSeries.ItemsSource = list1;
-            diastolicLineSeries.ItemsSource = list2;
+            systolicLineSeries.ItemsSource = systolicResults;
+            diastolicLineSeries.ItemsSource = diastolicResults;
             
         }
 

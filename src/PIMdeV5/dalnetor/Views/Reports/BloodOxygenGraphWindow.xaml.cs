@@ -10,7 +10,7 @@ namespace PIMdeV5.dalnetor.Views.Reports
     public partial class BloodOxygenGraphWindow : Window
     {
         EditContactView editContactView;
-        List<BloodOxygenResultsData> list1;
+        List<BloodOxygenResultsData> bloodOxygenResults;
 
         public BloodOxygenGraphWindow()
             // Blank for instantiating with XAML
@@ -18,16 +18,16 @@ namespace PIMdeV5.dalnetor.Views.Reports
             InitializeComponent();
         }
 
-        public BloodOxygenGraphWindow(EditContactView editContactView, List<BloodOxygenResultsData> list1)
+        public BloodOxygenGraphWindow(EditContactView editContactView, List<BloodOxygenResultsData> bloodOxygenResults)
         {
             InitializeComponent();
             this.editContactView = editContactView;
-            this.list1 = list1;
+            this.bloodOxygenResults = bloodOxygenResults;
 
             // The XAML declares one line series, so index 0 is that series. A plain List raises no
             // change events, so items added afterwards will not appear on the chart.
             LineSeries lineSeries = this.chartSample.Series[0] as LineSeries;
-            lineSeries.ItemsSource = list1; 
+            lineSeries.ItemsSource = bloodOxygenResults; 
 
         }
 

@@ -10,7 +10,7 @@ namespace PIMdeV5.dalnetor.Views.Reports
     public partial class PulseGraphWindow : Window
     {
         EditContactView editContactView;
-        List<PulseResultsData> list1;
+        List<PulseResultsData> pulseResults;
 
         public PulseGraphWindow()
             // Blank for instantiating with XAML
@@ -18,16 +18,16 @@ namespace PIMdeV5.dalnetor.Views.Reports
             InitializeComponent();
         }
 
-        public PulseGraphWindow(EditContactView editContactView, List<PulseResultsData> list1)
+        public PulseGraphWindow(EditContactView editContactView, List<PulseResultsData> pulseResults)
         {
             InitializeComponent();
             this.editContactView = editContactView;
-            this.list1 = list1;
+            this.pulseResults = pulseResults;
 
             // The XAML declares a single line series, found at index 0. The list does not notify
             // of changes, so the chart only shows the readings present now.
             LineSeries lineSeries = this.chartSample.Series[0] as LineSeries;
-            lineSeries.ItemsSource = list1; 
+            lineSeries.ItemsSource = pulseResults; 
 
         }
 
