@@ -181,7 +181,7 @@ namespace PIMdeV5.dalnetor.Model.Repository
                 using (Stream stream = File.Open(_stateFile, FileMode.Open))
                 {
                     var binary = new BinaryFormatter();
-                    binary.Binder = new InsuranceCompanyRepository.InsuranceCompanyBinder();
+                    binary.Binder = new InsuranceCompanyRepository.StateFileBinder();
                     _assessmentStore = (List<Assessment>)binary.Deserialize(stream);
                 }
             }

@@ -132,7 +132,7 @@ namespace PIMdeV5.dalnetor.Model.Repository
                 using (Stream stream = File.Open(_stateFile, FileMode.Open))
                 {
                     var binary = new BinaryFormatter();
-                    binary.Binder = new InsuranceCompanyRepository.InsuranceCompanyBinder();
+                    binary.Binder = new InsuranceCompanyRepository.StateFileBinder();
                     _contactStore = (List<Contact>)binary.Deserialize(stream);
                 }
             }

@@ -114,7 +114,7 @@ namespace PIMdeV5.dalnetor.Model.Repository
                     // Use BinaryFormatter to stream the object in from disk
                     var formatter = new BinaryFormatter();
                     // The binder limits which types the state file can produce.
-                    formatter.Binder = new InsuranceCompanyBinder();
+                    formatter.Binder = new StateFileBinder();
                     _insuranceCompanyStore = (List<InsuranceCompany>)formatter.Deserialize(stream);
                 }
             }
@@ -130,7 +130,7 @@ namespace PIMdeV5.dalnetor.Model.Repository
         /// Only lets a state file (this one, ContactRepository's and AssessmentRepository's) resolve
         /// to the program's own types and plain data types
         /// </summary>
-        internal sealed class InsuranceCompanyBinder : SerializationBinder
+        internal sealed class StateFileBinder : SerializationBinder
         {
             /// <summary>
             /// An unknown or refused type aborts the whole load. The SerializationException leaves
