@@ -607,9 +607,7 @@ namespace PIMdeV5.dalnetor.Model
         {
             get
             {
-                var message = (string)null;
-
-                return message;
+                return null;
             }
         }
 

@@ -26,8 +26,7 @@ namespace PIMdeV5.dalnetor.Presenters
                    object parameter, CultureInfo culture)
         {
             // Strings pass through unchanged, and any other value becomes null.
-            string imagePath = value as string;
-            return imagePath;
+            return value as string;
         }
     }
 }

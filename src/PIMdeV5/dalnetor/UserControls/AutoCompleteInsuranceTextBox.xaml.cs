@@ -156,7 +156,7 @@ namespace PIMdeV5.dalnetor.UserControls
             keypressTimer.Stop();
 
             //Dispatch 
-            this.Dispatcher.BeginInvoke((DispatcherPriority)DispatcherPriority.Normal,
+            this.Dispatcher.BeginInvoke(DispatcherPriority.Normal,
                                    (TextChangedCallback)TextChanged);
         }
 

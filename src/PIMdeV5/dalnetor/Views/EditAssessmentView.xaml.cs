@@ -165,8 +165,7 @@ namespace PIMdeV5.dalnetor.Views
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.ShowDialog();
-            string filename = dialog.FileName;
-            return filename;
+            return dialog.FileName;
         }
 
         private void reason_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -296,16 +295,15 @@ namespace PIMdeV5.dalnetor.Views
 
             ContactRepository r = new ContactRepository();
 
-            System.Collections.Generic.List<PIMdeV5.dalnetor.Model.Contact> contact = new System.Collections.Generic.List<PIMdeV5.dalnetor.Model.Contact>();
+            System.Collections.Generic.List<PIMdeV5.dalnetor.Model.Contact> contact;
             // FindById returns a list, so the count check below decides between one match, no
             // match and several.
             contact = r.FindById(Presenter.Assessment.PatientId);
-            PIMdeV5.dalnetor.Model.Contact c = new PIMdeV5.dalnetor.Model.Contact();
 
             if (contact.Count == 1)
             {
                 
-                c = contact[0];
+                PIMdeV5.dalnetor.Model.Contact c = contact[0];
 
                 System.Windows.Controls.TextBlock tbPatName = createTextBlockBold("Patients Name: ", 12);
                 FixedPage.SetLeft(tbPatName, pos1);
@@ -612,16 +610,15 @@ namespace PIMdeV5.dalnetor.Views
         private void emailReminder_Click(object sender, RoutedEventArgs e)
         {
             ContactRepository r = new ContactRepository();
-            System.Collections.Generic.List<PIMdeV5.dalnetor.Model.Contact> contact = new System.Collections.Generic.List<PIMdeV5.dalnetor.Model.Contact>();
+            System.Collections.Generic.List<PIMdeV5.dalnetor.Model.Contact> contact;
             contact = r.FindById(Presenter.Assessment.PatientId);
-            PIMdeV5.dalnetor.Model.Contact c = new PIMdeV5.dalnetor.Model.Contact();
             // With exactly one matching contact, the mail goes to that contact's primary e-mail
             // and the greeting uses the stored first and last name. Otherwise the greeting uses
             // the typed patient name and the recipient is left blank for the user to fill in.
             if (contact.Count == 1)
             {
 
-                c = contact[0];
+                PIMdeV5.dalnetor.Model.Contact c = contact[0];
                 string name = c.FirstName + " " + c.LastName;
                 // The date and time come from the controls' displayed text, for example a short
                 // date followed by "2:00 PM". What the user sees is what the mail says.
@@ -634,8 +631,8 @@ namespace PIMdeV5.dalnetor.Views
                 StringBuilder mailBody = new StringBuilder(strEmailContent);
                 // StringBuilder.Replace swaps every occurrence of the placeholder, not just the
                 // first.
-                mailBody.Replace("%name%", name.ToString());
-                mailBody.Replace("%date%", appointment.ToString());
+                mailBody.Replace("%name%", name);
+                mailBody.Replace("%date%", appointment);
 
 
                 // Creating the Outlook Application object attaches to the running Outlook
@@ -666,8 +663,8 @@ namespace PIMdeV5.dalnetor.Views
 
 
                 StringBuilder mailBody = new StringBuilder(strEmailContent);
-                mailBody.Replace("%name%", name.ToString());
-                mailBody.Replace("%date%", appointment.ToString());
+                mailBody.Replace("%name%", name);
+                mailBody.Replace("%date%", appointment);
 
 
                 Microsoft.Office.Interop.Outlook.Application outlookApp = new Microsoft.Office.Interop.Outlook.Application();

@@ -318,8 +318,7 @@ namespace PIMdeV5.dalnetor.Views {
             // The button is enabled only after a selection change, so SelectedItem is expected to
             // be set and to be an Item.
             Item itm = (Item)this.assessmentDropDown.SelectedItem;
-            Assessment assessment = new Assessment();
-            assessment = this.results.Find(x => x.Id == itm.id);
+            Assessment assessment = this.results.Find(x => x.Id == itm.id);
             this.Presenter.OpenSelectedAssessment(assessment);
         }
 
@@ -327,7 +326,7 @@ namespace PIMdeV5.dalnetor.Views {
 
         private void assessmentDropDown_SelectionChanged(object sender, SelectionChangedEventArgs e) {
             // After the first selection the button stays enabled for the rest of this view's life.
-            this.openAssessmentBtn.IsEnabled = !false;
+            this.openAssessmentBtn.IsEnabled = true;
         }
 
         private void Print_Click(object sender, RoutedEventArgs e) {

@@ -30,7 +30,6 @@ namespace PIMdeV5.dalnetor.Views.Reports
             this.editContactView = editContactView;
             this.systolicResults = systolicResults;
             this.diastolicResults = diastolicResults;
-            var series1 = chartSample.Series[0] as System.Windows.Controls.DataVisualization.Charting.ColumnSeries;
             systolicLineSeries.ItemsSource = systolicResults;
             diastolicLineSeries.ItemsSource = diastolicResults;
             
