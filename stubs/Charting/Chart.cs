@@ -13,11 +13,11 @@ namespace System.Windows.Controls.DataVisualization.Charting
     {
         private static readonly Brush[] brushes = { Brushes.SteelBlue, Brushes.IndianRed, Brushes.SeaGreen };
 
-        private readonly Collection<Series> series = new Collection<Series>();
+        private readonly Collection<LineSeries> series = new Collection<LineSeries>();
 
         public object Title { get; set; }
 
-        public Collection<Series> Series
+        public Collection<LineSeries> Series
         {
             get { return series; }
         }
